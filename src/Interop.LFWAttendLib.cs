@@ -1,0 +1,56 @@
+namespace LFWAttendLib {
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ClassInterface(ClassInterfaceType.None)]
+    public sealed class _DLFWAttendEvents_SinkHelper : _DLFWAttendEvents {
+        public int m_dwCookie;
+        internal _DLFWAttendEvents_SinkHelper() {
+            m_dwCookie = 0;
+        }
+    }
+    internal sealed partial class _DLFWAttendEvents_EventProvider : _DLFWAttendEvents_Event, System.IDisposable {
+        private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+        private void Init() {
+            IConnectionPoint tempConnectionPoint = null;
+            System.Guid tempGUID = new System.Guid(new byte[] {
+                    // bytes
+                    254,
+                    86,
+                    45,
+                    254,
+                    158,
+                    77,
+                    50,
+                    72,
+                    184,
+                    77,
+                    249,
+                    202,
+                    218,
+                    140,
+                    55,
+                    152});
+            // A failing lookup throws, and then no helper list is created.
+            m_ConnectionPointContainer.FindConnectionPoint(ref tempGUID, out tempConnectionPoint);
+            m_ConnectionPoint = tempConnectionPoint;
+            m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+        /// <summary>
+        /// The cast runs when this object is built, so a container lacking
+        /// IConnectionPointContainer fails here. Init is not called, so the connection point stays
+        /// null until Init runs.
+        /// </summary>
+        public _DLFWAttendEvents_EventProvider(object parentContainer) {
+            m_ConnectionPointContainer = (IConnectionPointContainer)(parentContainer);
+        }
+        public void Dispose() {
+            // Cleanup runs first, then finalization is suppressed so the collector does not repeat
+            // it.
+            Finalize();
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}
