@@ -1,6 +1,12 @@
 namespace LFWAttendLib {
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
+    [ComImport, Guid("FE2D56FE-4D9E-4832-B84D-F9CADA8C3798"), TypeLibType((short)0x1000), InterfaceType((short)2)]
+    public interface _DLFWAttendEvents {
+    }
+    [ComEventInterface(typeof(_DLFWAttendEvents), typeof(_DLFWAttendEvents_EventProvider))]
+    public interface _DLFWAttendEvents_Event {
+    }
     [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ClassInterface(ClassInterfaceType.None)]
     public sealed class _DLFWAttendEvents_SinkHelper : _DLFWAttendEvents {
@@ -45,6 +51,15 @@ namespace LFWAttendLib {
         /// </summary>
         public _DLFWAttendEvents_EventProvider(object parentContainer) {
             m_ConnectionPointContainer = (IConnectionPointContainer)(parentContainer);
+        }
+        public void Finalize() {
+            if (m_ConnectionPoint == null) {
+                return;
+            }
+            foreach (_DLFWAttendEvents_SinkHelper sinkHelper in m_aEventSinkHelpers) {
+                m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+            }
+            m_ConnectionPoint = null;
         }
         public void Dispose() {
             // Cleanup runs first, then finalization is suppressed so the collector does not repeat
