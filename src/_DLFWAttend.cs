@@ -5,13 +5,13 @@ namespace LFWAttendLib
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Because the interface type is 2 (IDispatch only) and the type flag 0x1000 marks it
+    /// Because the interface is IDispatch only and the type flag marks it
     /// dispatchable, every call goes through IDispatch::Invoke and is selected by its DispId. The
     /// order and names of the members here do not decide which control function runs; the DispId
     /// values do. Each must stay unique and match the control's type library, and the Guid must
     /// equal the dispinterface ID that the control exposes.
     /// </summary>
-    [ComImport, Guid("0DAB8BDD-242C-4BDA-BCF4-AF3AC03139D5"), TypeLibType((short) 0x1000), InterfaceType((short)2)]
+    [ComImport, Guid("0DAB8BDD-242C-4BDA-BCF4-AF3AC03139D5"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DLFWAttend
     {
         /// <summary>

@@ -1,7 +1,7 @@
 namespace LFWAttendLib {
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
-    [ComImport, Guid("FE2D56FE-4D9E-4832-B84D-F9CADA8C3798"), TypeLibType((short)0x1000), InterfaceType((short)2)]
+    [ComImport, Guid("FE2D56FE-4D9E-4832-B84D-F9CADA8C3798"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DLFWAttendEvents {
     }
     [ComEventInterface(typeof(_DLFWAttendEvents), typeof(_DLFWAttendEvents_EventProvider))]
