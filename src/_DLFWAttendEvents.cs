@@ -16,32 +16,13 @@ namespace LFWAttendLib {
         }
     }
     internal sealed partial class _DLFWAttendEvents_EventProvider : _DLFWAttendEvents_Event, System.IDisposable {
-        private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        private IConnectionPointContainer m_ConnectionPointContainer;
         private System.Collections.ArrayList m_aEventSinkHelpers;
-        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+        private IConnectionPoint m_ConnectionPoint;
         private void Init() {
-            IConnectionPoint tempConnectionPoint = null;
-            System.Guid tempGUID = new System.Guid(new byte[] {
-                    // bytes
-                    254,
-                    86,
-                    45,
-                    254,
-                    158,
-                    77,
-                    50,
-                    72,
-                    184,
-                    77,
-                    249,
-                    202,
-                    218,
-                    140,
-                    55,
-                    152});
+            System.Guid eventsGuid = typeof(_DLFWAttendEvents).GUID;
             // A failing lookup throws, and then no helper list is created.
-            m_ConnectionPointContainer.FindConnectionPoint(ref tempGUID, out tempConnectionPoint);
-            m_ConnectionPoint = tempConnectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         /// <summary>
@@ -50,7 +31,7 @@ namespace LFWAttendLib {
         /// null until Init runs.
         /// </summary>
         public _DLFWAttendEvents_EventProvider(object parentContainer) {
-            m_ConnectionPointContainer = (IConnectionPointContainer)(parentContainer);
+            m_ConnectionPointContainer = (IConnectionPointContainer)parentContainer;
         }
         public void Finalize() {
             if (m_ConnectionPoint == null) {
