@@ -7,7 +7,7 @@ namespace LFWAttendLib.Tests {
     using System.Threading;
     using LFWAttendLib.Stubs;
     using Xunit;
-    public class JobTests : IDisposable {
+    public class ControlTests : IDisposable {
         private static readonly DateTime Noon = new(2026, 3, 2, 12, 0, 5);
         private readonly StandInControl m_standIn = new();
         private readonly _DLFWAttend m_control;
@@ -15,7 +15,7 @@ namespace LFWAttendLib.Tests {
         private int m_enroll, m_backup, m_value, m_other;
         private string m_text;
         private DateTime m_time;
-        public JobTests() {
+        public ControlTests() {
             m_control = m_standIn;
         }
         public void Dispose() => File.Delete(m_file);
